@@ -1,0 +1,16 @@
+namespace GooglePlayGames.BasicApi.Quests
+{
+	public enum QuestAcceptStatus
+	{
+		/// <summary>
+		/// Success is 0; every other value gives a failure reason.
+		/// </summary>
+		Success,
+		BadInput,
+		InternalError,
+		NotAuthorized,
+		Timeout,
+		QuestNoLongerAvailable,
+		QuestNotStarted
+	}
+}
