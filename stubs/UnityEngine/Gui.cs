@@ -1,0 +1,62 @@
+// Stand-in for the engine's immediate-mode GUI (UnityEngine): nothing is drawn; what is drawn is recorded,
+// and a button is pressed by the player's tap.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class GUISkin : Object { }
+
+	public class GUIStyle { }
+
+	public class GUIContent
+	{
+		public static GUIContent none = new GUIContent ();
+	}
+
+	public static class GUI
+	{
+		public static GUISkin skin;
+		public static Matrix4x4 matrix;
+		public static Color color, backgroundColor;
+		static Stack<Vector2> groups = new Stack<Vector2> ();
+
+		internal static void Begin ()
+		{
+			skin = null; matrix = Matrix4x4.identity; color = backgroundColor = Color.white;
+			groups.Clear ();
+		}
+
+		static Vector2 Offset { get { return groups.Count > 0 ? groups.Peek () : Vector2.zero; } }
+
+		static Rect OnScreen (Rect r)
+		{
+			Vector3 a = matrix.MultiplyPoint3x4 (new Vector3 (r.x + Offset.x, r.y + Offset.y, 0));
+			Vector3 b = matrix.MultiplyPoint3x4 (new Vector3 (r.x + Offset.x + r.width, r.y + Offset.y + r.height, 0));
+			return new Rect (Mathf.Min (a.x, b.x), Mathf.Min (a.y, b.y), Mathf.Abs (b.x - a.x), Mathf.Abs (b.y - a.y));
+		}
+
+		static void Record (string kind, Rect r, string text)
+		{
+			Rect s = OnScreen (r);
+			Host.drawn.Add (string.Format ("{0} \"{1}\" at ({2:0},{3:0},{4:0},{5:0}){6}", kind, text, s.x, s.y, s.width, s.height, skin != null ? " skin " + skin.name : ""));
+		}
+
+		static string Name (Object o) { return o == null ? "" : o.name; }
+
+		public static void Label (Rect r, string text) { Record ("Label", r, text); }
+		public static void Box (Rect r, string text) { Record ("Box", r, text); }
+		public static void Box (Rect r, Texture image) { Record ("Box", r, Name (image)); }
+		public static void Box (Rect r, string text, GUIStyle style) { Record ("Box", r, text); }
+		public static void Box (Rect r, GUIContent content, GUIStyle style) { Record ("Box", r, ""); }
+		public static void DrawTexture (Rect r, Texture image) { if (color.a > 0) Record ("Texture", r, Name (image)); }
+
+		public static bool Button (Rect r, string text)
+		{
+			Record ("Button", r, text);
+			return Host.guiPass == 1 && Host.tap.HasValue && OnScreen (r).Contains (Host.tap.Value);
+		}
+
+		public static void BeginGroup (Rect r) { groups.Push (new Vector2 (Offset.x + r.x, Offset.y + r.y)); }
+		public static void EndGroup () { if (groups.Count > 0) groups.Pop (); }
+	}
+}
