@@ -15,7 +15,7 @@ public static class Scenes {
 		Add ("market", Market);
 		Add ("SwipeControlXYHorizontal", Countdown);
 		foreach (string name in new[] { "scene", "venice", "amazon", "nepal", "cairo" }) {
-			Add (name, () => { });
+			Add (name, Playable);
 		}
 		Add ("Credits", Credits);
 		Add ("start_scene", () => { });
@@ -108,5 +108,163 @@ public static class Scenes {
 		Ui ("timer", null, "");
 		Obj ("nepaltoload").AddComponent<nepaltoload> ();
 		Obj ("gamelevel").AddComponent<gamelevel> ();
+	}
+
+	static int templates;
+
+	// A template that a spawner clones by name waits far from where any job reaches it.
+	static GameObject Template (string name) {
+		templates++;
+		return Obj (name, -1000 - 20 * templates, -100);
+	}
+
+	static GameObject Solid (GameObject o, float width, float height, string art) {
+		o.transform.localScale = new Vector3 (width, height, 1);
+		o.AddComponent<SpriteRenderer> ().sprite = Art (art);
+		o.AddComponent<PolygonCollider2D> ().isTrigger = true;
+		return o;
+	}
+
+	// An attacker or pick-up moved by the move script at speed, to the left.
+	static GameObject Mover (string name, float width, float height, float speed) {
+		GameObject o = Solid (Template (name), width, height, name);
+		move m = o.AddComponent<move> ();
+		m.velocity = new Vector3 (-speed, 0, 0);
+		m.maxvelocity = speed;
+		return o;
+	}
+
+	static GameObject Body (GameObject o) {
+		o.AddComponent<Rigidbody2D> ().isKinematic = true;
+		return o;
+	}
+
+	// The playable scene; one builder serves every playable name, with the background panels that the name needs.
+	public static void Playable () {
+		string level = Application.loadedLevelName;
+		templates = 0;
+
+		GameObject cam = Obj ("Main Camera", 0, 2);
+		cam.AddComponent<Camera> ();
+		cam.AddComponent<AudioSource> ().isPlaying = true;
+		cam.AddComponent<CameraBG> ().timeConstant = 0.05f;
+		cam.AddComponent<CameraMoveScript> ();
+		cam.AddComponent<GoogleMobileAdsDemoScript> ();
+
+		GameObject watr = Obj ("watr");
+		watr.AddComponent<bglooper> ();
+		guiloader gui = watr.AddComponent<guiloader> ();
+		gui.m0 = Skin ("pausebutton"); gui.m1 = Skin ("restart"); gui.m2 = Skin ("resume"); gui.m3 = Skin ("home"); gui.m4 = Skin ("rate");
+		gui.myskin = Skin ("day"); gui.myskin1 = Skin ("day1"); gui.newskin = Skin ("gameover"); gui.newskin2 = Skin ("night");
+		watr.AddComponent<keyloader> ().keyvalue = new[] { 1, 2, 3, 4, 5, 6 };
+		watr.AddComponent<enemyloader> ();
+		watr.AddComponent<coinloader> ().bkg = new[] { Art ("iceberg"), Art ("island") };
+		watr.AddComponent<powerup> ();
+		powerup_timer bars = watr.AddComponent<powerup_timer> ();
+		bars.maxHealth = new float[] { 100, 100, 100 };
+		bars.curHealth = new float[] { 100, 100, 100 };
+		bars.barDisplay = new float[3];
+		bars.values = new float[] { 10, 9, 8, 7, 6, 5, 4, 3, 2, 1 };
+		bars.bgImage = Tex ("bar");
+		bars.fgImage = new[] { Tex ("tankbar"), Tex ("flybar"), Tex ("invisiblebar") };
+		pause p = watr.AddComponent<pause> ();
+		p.m0 = Skin ("pause0"); p.m1 = Skin ("pause1"); p.m2 = Skin ("pause2"); p.m3 = Skin ("pause3"); p.m4 = Skin ("pause4");
+
+		GameObject ride = Obj ("ride", 0, 1.75f);
+		ride.AddComponent<Rigidbody2D> ();
+		ride.AddComponent<SpriteRenderer> ();
+		ride.AddComponent<PolygonCollider2D> ();
+		for (int i = 0; i < 6; i++) ride.AddComponent<AudioSource> ();
+		touchmove tm = ride.AddComponent<touchmove> ();
+		tm.minSwipeDistY = 50;
+		tm.minSwipeDistX = 50;
+		ride.AddComponent<move> ();
+		life l = ride.AddComponent<life> ();
+		l.ridepic = Enumerable.Range (0, 10).Select (i => Art ("ride" + i)).ToArray ();
+		l.speed = 5;
+		l.bgImage = Tex ("energybar");
+		l.fgImage = Tex ("energy");
+		velocity v = ride.AddComponent<velocity> ();
+		v.gravity = new Vector3 (0.5f, 0, 0);
+		v.maxvelocity = 3;
+		v.acceleration = new Vector2 (2, 0);
+		v.rocketvelocity = 6;
+		ride.AddComponent<invisible_power> ();
+		floaat f = ride.AddComponent<floaat> ();
+		f.waterLevel = 1.75f;
+		f.floatHeight = 1;
+		f.bounceDamp = 0.5f;
+
+		GameObject splash = Template ("splash");
+		splash.AddComponent<ParticleSystem> ();
+		GameObject mesh = Template ("watermesh");
+		mesh.AddComponent<MeshFilter> ();
+		mesh.AddComponent<MeshRenderer> ();
+		foreach (string n in new[] { "WaterManager1", "WaterManager2" }) {
+			Water w = Obj (n).AddComponent<Water> ();
+			w.splash = splash;
+			w.watermesh = mesh;
+			w.mat = new Material { name = "water" };
+		}
+		foreach (string n in new[] { "IceBerg", "IceBerg 1", "island 1", "island 2" }) {
+			Solid (Obj (n, -100, 1.55f), 1.5f, 1.5f, n).AddComponent<move> ();
+		}
+
+		// The panels' own bglooper runs from the start (gamestart ticked); only watr's waits for StartGame.
+		int panels = level == "venice" ? 5 : level == "nepal" ? 3 : 4;
+		string[][] rows = { new[] { "seabed", "seabed1", "seabed2" }, new[] { "Quad", "Quad 1" }, Enumerable.Range (2, panels).Select (i => "background" + i).ToArray () };
+		for (int row = 0; row < 3; row++) {
+			for (int i = 0; i < rows[row].Length; i++) {
+				GameObject panel = Obj (rows[row][i], 31.01f * i, 4 * row - 4);
+				if (row == 1) panel.AddComponent<MeshRenderer> ().material = new Material { name = "sky" };
+				bglooper b = panel.AddComponent<bglooper> ();
+				b.gamestart = true;
+				b.venicesw = 31.01f;
+				b.timeConstant = 0.05f;
+			}
+		}
+		GameObject theSun = Obj ("sun", 15, 6);
+		theSun.AddComponent<SpriteRenderer> ();
+		theSun.AddComponent<LensFlare> ();
+		theSun.AddComponent<sun> ();
+
+		Solid (Obj ("coins", 10, 3), 0.5f, 0.5f, "coin").AddComponent<move> ();
+		Solid (Obj ("key", 40, 3), 0.5f, 0.5f, "key").AddComponent<move> ();
+		Mover ("rope boat", 2, 1, 3);
+		Mover ("shark", 2, 1, 4);
+		Mover ("whale", 3, 1.5f, 2);
+		Mover ("whale shadow", 3, 1.5f, 2);
+		Mover ("ship_long", 4, 2, 3);
+		Mover ("cruise", 4, 2, 3);
+		foreach (string n in new[] { "missile", "missile_1" }) Body (Mover (n, 1, 0.5f, 0)).AddComponent<rocket> ();
+		Body (Template ("motorboat")).AddComponent<motorboat> ();
+		Template ("motorboat_window").AddComponent<motorboat> ();
+		Template ("motorboat_destroy").AddComponent<motorboat> ();
+		Body (Template ("monkey")).AddComponent<motorboat> ();
+		for (int i = 0; i < 4; i++) {
+			Template ("pirhana_come_" + i).AddComponent<piranalife> ();
+			Mover ("pirhana_eat_" + i, 0.7f, 0.7f, 0).AddComponent<piranamove> ().maxvelocity = 5;
+		}
+		foreach (string n in new[] { "tank", "fly", "invisible" }) Mover (n, 1, 1, 0);
+		Body (Template ("rocket")).AddComponent<move> ().gravity = new Vector3 (0, -9.81f, 0);
+		GameObject explodable = Template ("Explodable");
+		explodable.AddComponent<gameover_explode> ();
+		explodable.AddComponent<Explodable> ();
+		Template ("Explosion_06").AddComponent<gameover_explode> ();
+
+		GameObject canvas = Ui ("Canvas");
+		canvas.AddComponent<FirstScreenFunctions> ();
+		foreach (string n in new[] { "MainPanel", "SettingsPanel", "iPanel" }) Ui (n, canvas);
+		Obj ("monkey_island", 3, 3).AddComponent<SpriteRenderer> ();
+		Obj ("overlay").AddComponent<onstart> ().startmenu = new[] { Skin ("startmenu") };
+
+		GameObject gpanel = Ui ("GPanel");
+		foreach (string n in new[] { "cointext", "keytext", "currentscore", "highscore", "mvcscore" }) Ui (n, gpanel, "");
+		foreach (string n in new[] { "videobutton", "t500", "fish_gameover" }) Ui (n, gpanel);
+		Ui ("pause_panel");
+		foreach (string n in new[] { "Panel", "close", "keybutton", "playagain" }) Ui (n);
+		Ui ("Keymenu").transform.localScale = Vector3.zero;
+		Ui ("multiplier", null, "");
+		Ui ("texttimer", null, "");
 	}
 }

@@ -24,3 +24,23 @@ public static class Run {
 
 	public static bool Logged (string text) { return Host.log.Any (l => l.Contains (text)); }
 }
+
+// The playable scene, from its main menu.
+public static class Play {
+
+	public static GameObject Ride { get { return GameObject.Find ("ride"); } }
+	public static GameObject Watr { get { return GameObject.Find ("watr"); } }
+
+	public static void Start (int seed = 1) {
+		Run.Launch (seed);
+		Run.Do ("load scene", "wait 0.1", "click Canvas StartGame");
+	}
+
+	// Puts a clone of the scene's template at x, y, as the spawners do.
+	public static GameObject Spawn (string template, float x, float y) {
+		GameObject t = GameObject.Find (template);
+		return (GameObject)Object.Instantiate (t, new Vector3 (x, y, 0), t.transform.rotation);
+	}
+
+	public static bool Over { get { return Watr.GetComponent<guiloader> ().gameover || Watr.GetComponent<keyloader> ().keymenu; } }
+}
