@@ -23,8 +23,8 @@ namespace UnityEngine.Advertisements
 
 	public static class Advertisement
 	{
-		static bool initialized;
-		// The result a shown ad reports; a test may set another.
+		// Ready once initialised; the result a shown ad reports. A test may set either.
+		public static bool initialized;
 		public static ShowResult result = ShowResult.Finished;
 
 		internal static void Reset () { initialized = false; result = ShowResult.Finished; }
