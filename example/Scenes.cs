@@ -18,9 +18,9 @@ public static class Scenes {
 			Add (name, Playable);
 		}
 		Add ("Credits", Credits);
-		Add ("start_scene", () => { });
-		Add ("highscore", () => { });
-		Add ("more", () => { });
+		Add ("start_scene", StartScene);
+		Add ("highscore", Highscore);
+		Add ("more", More);
 	}
 
 	public static void Add (string name, Action build) {
@@ -266,5 +266,46 @@ public static class Scenes {
 		Ui ("Keymenu").transform.localScale = Vector3.zero;
 		Ui ("multiplier", null, "");
 		Ui ("texttimer", null, "");
+	}
+
+	static GameObject Title (string name, float x, float y, GUISkin skin) {
+		GameObject o = Obj (name, x, y);
+		o.AddComponent<loadimage> ().mySkin = skin;
+		return o;
+	}
+
+	static void StartScene () {
+		GUISkin skin = Skin ("title");
+		Title ("start", 0, -1, skin).AddComponent<AudioSource> ();
+		Obj ("soundpos", 7, -3);
+		Title ("sound", -50, -50, skin);
+		Title ("mute", -60, -50, skin);
+		Title ("books", -4, -3, skin);
+		Title ("hscore", -2, -3, skin);
+		Title ("more", 2, -3, skin);
+		Title ("rate", 4, -3, skin);
+		foreach (string n in new[] { "flying gunda", "carmonkey" }) {
+			GameObject mover = Title (n, 0, n == "carmonkey" ? -2 : 3, skin);
+			mover.AddComponent<Rigidbody2D> ().isKinematic = true;
+			mover.AddComponent<BoxCollider2D> ();
+		}
+		foreach (string n in new[] { "BG-GROUD", "BG-GROUD1" }) {
+			GameObject ground = Obj (n, n == "BG-GROUD" ? -8 : 8, 0);
+			ground.transform.localScale = new Vector3 (1, 10, 1);
+			ground.AddComponent<BoxCollider2D> ().isTrigger = true;
+		}
+	}
+
+	static void Highscore () {
+		Obj ("Power");
+		display d = Obj ("display").AddComponent<display> ();
+		d.mySkin = Skin ("gameover");
+		d.m0 = Skin ("kills"); d.m1 = Skin ("score"); d.m2 = Skin ("home"); d.m3 = Skin ("share");
+		d.m4 = Skin ("replay"); d.m5 = Skin ("rate"); d.m6 = Skin ("m6");
+		d.t = Tex ("background");
+	}
+
+	static void More () {
+		Obj ("levelscript").AddComponent<levelscript> ();
 	}
 }

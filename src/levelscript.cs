@@ -17,7 +17,7 @@ public class levelscript : MonoBehaviour {
 
 	void Start () {
 
-
+		RequestBanner ();
 
 	}
 

@@ -38,7 +38,7 @@ namespace UnityEngine
 		static void Record (string kind, Rect r, string text)
 		{
 			Rect s = OnScreen (r);
-			Host.drawn.Add (string.Format ("{0} \"{1}\" at ({2:0},{3:0},{4:0},{5:0}){6}", kind, text, s.x, s.y, s.width, s.height, skin != null ? " skin " + skin.name : ""));
+			Host.drawn.Add (string.Format ("{0} \"{1}\" at ({2:0},{3:0},{4:0},{5:0}){6}", kind, text.Replace ("\n", "\\n"), s.x, s.y, s.width, s.height, skin != null ? " skin " + skin.name : ""));
 		}
 
 		static string Name (Object o) { return o == null ? "" : o.name; }
