@@ -4,19 +4,18 @@ using Xunit;
 
 public class PlayTests {
 
-	static float Scale (string name) { return GameObject.Find (name).transform.localScale.x; }
 
 	[Fact]
 	public void MainMenuSwapsPanelsAndOpensScreens () {
 		Run.Launch ();
 		Run.Do ("load scene", "wait 0.1");
-		Assert.Equal (new[] { 1f, 0f, 0f }, new[] { Scale ("MainPanel"), Scale ("SettingsPanel"), Scale ("iPanel") });
+		Assert.Equal (new[] { 1f, 0f, 0f }, new[] { Run.Scale ("MainPanel"), Run.Scale ("SettingsPanel"), Run.Scale ("iPanel") });
 		Run.Do ("click Canvas ShowSettingsPanel");
-		Assert.Equal (new[] { 0f, 1f }, new[] { Scale ("MainPanel"), Scale ("SettingsPanel") });
+		Assert.Equal (new[] { 0f, 1f }, new[] { Run.Scale ("MainPanel"), Run.Scale ("SettingsPanel") });
 		Run.Do ("click Canvas instruction");
-		Assert.Equal (new[] { 0f, 1f }, new[] { Scale ("SettingsPanel"), Scale ("iPanel") });
+		Assert.Equal (new[] { 0f, 1f }, new[] { Run.Scale ("SettingsPanel"), Run.Scale ("iPanel") });
 		Run.Do ("click Canvas backfrominstruction", "click Canvas like", "click Canvas rate");
-		Assert.Equal (new[] { 1f, 0f }, new[] { Scale ("MainPanel"), Scale ("iPanel") });
+		Assert.Equal (new[] { 1f, 0f }, new[] { Run.Scale ("MainPanel"), Run.Scale ("iPanel") });
 		Assert.True (Run.Logged ("OpenURL https://www.facebook.com/telvonex"));
 		Assert.True (Run.Logged ("OpenURL https://play.google.com/store/apps/details?id=com.telvonex.swimrun"));
 		Run.Do ("click Canvas credits");

@@ -22,6 +22,10 @@ public static class Run {
 
 	public static T Get<T> (string name) where T : class { return GameObject.Find (name).GetComponent<T> (); }
 
+	public static float Scale (string name) { return GameObject.Find (name).transform.localScale.x; }
+
+	public static string Text (string name) { return Get<UnityEngine.UI.Text> (name).text; }
+
 	public static bool Logged (string text) { return Host.log.Any (l => l.Contains (text)); }
 }
 

@@ -8,8 +8,6 @@ using Xunit;
 
 public class RunScreenTests {
 
-	static float Scale (string name) { return GameObject.Find (name).transform.localScale.x; }
-	static string Text (string name) { return Run.Get<Text> (name).text; }
 	static bool Drawn (string what) { return Host.drawn.Any (d => d.Contains (what)); }
 
 	static void Crash () {
@@ -40,12 +38,12 @@ public class RunScreenTests {
 		Run.Do ("wait 0.5", "tap 1245 40");
 		Assert.Equal (0, Time.timeScale);
 		Assert.True (AudioListener.pause);
-		Assert.Equal (1f, Scale ("pause_panel"));
+		Assert.Equal (1f, Run.Scale ("pause_panel"));
 		float x = Play.Ride.transform.position.x;
 		Run.Do ("wait 1");
 		Assert.Equal (x, Play.Ride.transform.position.x);
 		Run.Do ("click watr unpause", "click watr like", "click watr rate");
-		Assert.Equal (new[] { 1f, 0f }, new[] { Time.timeScale, Scale ("pause_panel") });
+		Assert.Equal (new[] { 1f, 0f }, new[] { Time.timeScale, Run.Scale ("pause_panel") });
 		Assert.False (AudioListener.pause);
 		Assert.True (Run.Logged ("OpenURL https://www.facebook.com/examplestudio"));
 		Run.Do ("tap 1245 40", "click watr restart");
@@ -70,9 +68,9 @@ public class RunScreenTests {
 		Assert.True (score > 0);
 		Assert.Equal (12, PlayerPrefs.GetInt ("coins"));
 		Assert.Equal (score, PlayerPrefs.GetInt ("highscore"));
-		Assert.Equal (1f, Scale ("GPanel"));
-		Assert.Equal (new[] { "12", "0", score.ToString (), score.ToString (), "0" }, new[] { "cointext", "keytext", "currentscore", "highscore", "mvcscore" }.Select (Text));
-		Assert.Equal (1f, Scale ("videobutton") * Scale ("t500") * Scale ("fish_gameover"));
+		Assert.Equal (1f, Run.Scale ("GPanel"));
+		Assert.Equal (new[] { "12", "0", score.ToString (), score.ToString (), "0" }, new[] { "cointext", "keytext", "currentscore", "highscore", "mvcscore" }.Select (Run.Text));
+		Assert.Equal (1f, Run.Scale ("videobutton") * Run.Scale ("t500") * Run.Scale ("fish_gameover"));
 		GameObject coins = GameObject.Find ("coins");
 		Assert.Equal (Play.Ride.transform.position.x + coins.GetComponent<move> ().final_coin, coins.transform.position.x, 0);
 		Run.Do ("click watr show_leaderboard", "click watr like", "click watr rate", "click watr home");
@@ -87,8 +85,8 @@ public class RunScreenTests {
 		Run.Do ("wait 1");
 		Crash ();
 		Assert.Equal (1000, PlayerPrefs.GetInt ("highscore"));
-		Assert.Equal ("1000", Text ("highscore"));
-		Assert.Equal (0f, Scale ("videobutton") + Scale ("t500") + Scale ("fish_gameover"));
+		Assert.Equal ("1000", Run.Text ("highscore"));
+		Assert.Equal (0f, Run.Scale ("videobutton") + Run.Scale ("t500") + Run.Scale ("fish_gameover"));
 		Run.Do ("click watr restart");
 		Assert.Equal ("scene", Application.loadedLevelName);
 		Assert.False (Play.Over);
@@ -119,14 +117,14 @@ public class RunScreenTests {
 		PlayerPrefs.SetInt ("select_car", 2);
 		Run.Do ("wait 1");
 		Crash ();
-		Assert.Equal (new[] { 1f, 1f, 1f, 1f, 1f }, new[] { "Keymenu", "Panel", "close", "keybutton", "playagain" }.Select (Scale));
-		Assert.Equal (new[] { "x 1", "5" }, new[] { Text ("multiplier"), Text ("texttimer") });
+		Assert.Equal (new[] { 1f, 1f, 1f, 1f, 1f }, new[] { "Keymenu", "Panel", "close", "keybutton", "playagain" }.Select (Run.Scale));
+		Assert.Equal (new[] { "x 1", "5" }, new[] { Run.Text ("multiplier"), Run.Text ("texttimer") });
 		Run.Do ("wait 1");
-		Assert.Equal ("4", Text ("texttimer"));
+		Assert.Equal ("4", Run.Text ("texttimer"));
 		Run.Do ("click watr playagain");
 		Assert.Equal (2, PlayerPrefs.GetInt ("key"));
 		Assert.Equal (1, Play.Watr.GetComponent<keyloader> ().played);
-		Assert.Equal (0f, Scale ("Keymenu"));
+		Assert.Equal (0f, Run.Scale ("Keymenu"));
 		Assert.True (Play.Watr.GetComponent<bglooper> ().gamestart && Camera.main.GetComponent<AudioSource> ().isPlaying);
 		Assert.True (Play.Ride.transform.position.y > 6);
 		Assert.Equal ("ride2", Play.Ride.GetComponent<SpriteRenderer> ().sprite.name);
@@ -134,9 +132,9 @@ public class RunScreenTests {
 		Assert.True (Play.Ride.GetComponent<PolygonCollider2D> ().enabled);
 		Run.Do ("wait 3.5");
 		Crash ();
-		Assert.Equal ("x 2", Text ("multiplier"));
+		Assert.Equal ("x 2", Run.Text ("multiplier"));
 		Run.Do ("wait 5.1");
-		Assert.Equal (0f, Scale ("Keymenu"));
+		Assert.Equal (0f, Run.Scale ("Keymenu"));
 		Assert.True (Play.Watr.GetComponent<guiloader> ().gameover);
 		Assert.Equal (2, PlayerPrefs.GetInt ("key"));
 	}
@@ -149,13 +147,13 @@ public class RunScreenTests {
 		k.played = 5;
 		Run.Do ("wait 1");
 		Crash ();
-		Assert.Equal ("x 6", Text ("multiplier"));
+		Assert.Equal ("x 6", Run.Text ("multiplier"));
 		Run.Do ("click watr playagain");
 		Assert.Equal (new[] { 94, 5 }, new[] { PlayerPrefs.GetInt ("key"), k.played });
 		Run.Do ("wait 3.5");
 		Crash ();
 		Run.Do ("click watr load_gameover");
-		Assert.Equal (0f, Scale ("Keymenu"));
+		Assert.Equal (0f, Run.Scale ("Keymenu"));
 		Assert.True (Play.Watr.GetComponent<guiloader> ().gameover);
 		PlayerPrefs.SetInt ("key", 5);
 		Run.Do ("click watr restart", "wait 0.1", "click Canvas StartGame", "wait 1");

@@ -22,18 +22,17 @@ namespace UnityEngine
 
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject go = original as GameObject ?? ((Component)original).gameObject;
-			GameObject clone = Host.Clone (go);
-			clone.name = go.name + "(Clone)";
+			GameObject clone = Host.Clone ((GameObject)original);
+			clone.name = original.name + "(Clone)";
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
 			Host.Awaken (clone);
-			return original is GameObject ? clone : (Object)clone.GetComponent (original.GetType ());
+			return clone;
 		}
 
 		public static void Destroy (Object obj) { Destroy (obj, 0); }
 		public static void Destroy (Object obj, float t) { if (obj) Host.destroys.Add (new KeyValuePair<Object, float> (obj, Host.time + t)); }
-		public static void DontDestroyOnLoad (Object target) { (target as GameObject ?? ((Component)target).gameObject).keep = true; }
+		public static void DontDestroyOnLoad (Object target) { ((GameObject)target).keep = true; }
 	}
 
 	public sealed class GameObject : Object
@@ -69,7 +68,6 @@ namespace UnityEngine
 
 		internal IEnumerable<Component> Live { get { return components.Where (c => !c.destroyed); } }
 		public T GetComponent<T> () where T : class { return Live.OfType<T> ().FirstOrDefault (); }
-		public Component GetComponent (Type type) { return Live.FirstOrDefault (type.IsInstanceOfType); }
 		public T[] GetComponents<T> () where T : class { return Live.OfType<T> ().ToArray (); }
 
 		public void SendMessage (string method) { foreach (Component c in Live.ToList ()) Host.Call (c, method); }
