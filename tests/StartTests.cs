@@ -26,9 +26,10 @@ public class StartTests {
 	[Fact]
 	public void SavedValuesSurviveARestart () {
 		Run.Launch ();
-		PlayerPrefs.SetInt ("coins", 42);
-		Run.Do ("wait 0.02");
+		Run.Do ("wait 3");
 		Player.Start (Run.Prefs);
-		Assert.Equal (42, PlayerPrefs.GetInt ("coins"));
+		Assert.Equal (250, PlayerPrefs.GetInt ("coins"));
+		Run.Do ("load car_select", "wait 0.1");
+		Assert.Equal (250, PlayerPrefs.GetInt ("coins"));
 	}
 }
