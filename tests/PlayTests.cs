@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -139,6 +140,22 @@ public class PlayTests {
 	}
 
 	[Fact]
+	public void EachIntervalSpawnsOneKindOfAttackerAhead () {
+		Play.Start ();
+		enemyloader e = Play.Watr.GetComponent<enemyloader> ();
+		var kinds = new System.Collections.Generic.HashSet<string> ();
+		for (int i = 0; i < 30; i++) {
+			int before = e.enemy.Count (o => o != null);
+			e.Swap ();
+			var added = e.enemy.Where (o => o != null).Skip (before).Select (o => o.name).ToArray ();
+			Assert.Contains (string.Join ("+", added), new[] { "rope boat(Clone)", "shark(Clone)", "whale shadow(Clone)+whale(Clone)", "ship_long(Clone)", "cruise(Clone)" });
+			Assert.All (e.enemy.Where (o => o != null).Skip (before), o => Assert.True (o.transform.position.x > Play.Ride.transform.position.x + 19));
+			kinds.Add (added[0]);
+		}
+		Assert.Equal (5, kinds.Count);
+	}
+
+	[Fact]
 	public void SpawnersReuseFreedSlotsAndShortenTheInterval () {
 		Play.Start ();
 		enemyloader e = Play.Watr.GetComponent<enemyloader> ();
@@ -163,10 +180,16 @@ public class PlayTests {
 	public void CoinsComeInPatternsAndCountWhenTouched () {
 		Play.Start ();
 		coinloader c = Play.Watr.GetComponent<coinloader> ();
-		c.cointimer = 4.99f;
-		Run.Do ("wait 0.02");
-		GameObject first = GameObject.Find ("coins(Clone)");
-		if (first != null) Assert.True (first.transform.position.x > Play.Ride.transform.position.x);
+		var sizes = new System.Collections.Generic.HashSet<int> ();
+		for (int i = 0; i < 8; i++) {
+			int before = c.enemy.Count (o => o != null);
+			c.cointimer = 4.99f;
+			Run.Do ("wait 0.02");
+			sizes.Add (c.enemy.Count (o => o != null) - before);
+		}
+		Assert.Subset (new System.Collections.Generic.HashSet<int> { 0, 7, 20, 25 }, sizes);
+		Assert.True (sizes.Count > 1);
+		Assert.All (c.enemy.Where (o => o != null), o => Assert.True (o.transform.position.x > Play.Ride.transform.position.x));
 		Play.Spawn ("coins", Play.Ride.transform.position.x, Play.Ride.transform.position.y);
 		Run.Do ("wait 0.04");
 		Assert.Equal (1, Play.Watr.GetComponent<guiloader> ().coin_collected);
