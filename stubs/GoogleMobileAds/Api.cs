@@ -37,13 +37,11 @@ namespace GoogleMobileAds.Api
 
 	public class BannerView
 	{
-		string adUnitId;
 		public event EventHandler<EventArgs> AdLoaded, AdOpened, AdClosing, AdClosed, AdLeftApplication;
 		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
 
 		public BannerView (string adUnitId, AdSize size, AdPosition position)
 		{
-			this.adUnitId = adUnitId;
 			Host.Print ("BannerView " + adUnitId.Trim () + " at " + position);
 		}
 
