@@ -95,9 +95,8 @@ public class googleservice : MonoBehaviour {
 
 
 
-		// Runs only in scenes whose build index is above 3, which must contain an object named
-		// "watr".
-		if (Application.loadedLevel > 3) {
+		// Runs only in scenes whose build index is above 3 and that contain an object named "watr".
+		if (Application.loadedLevel > 3 && GameObject.Find ("watr") != null) {
 
 
 						if (!GameObject.Find ("watr").GetComponent<bglooper> ().gamestart) {

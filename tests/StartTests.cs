@@ -19,6 +19,7 @@ public class StartTests {
 		Run.Launch ();
 		Run.Do ("load Credits", "wait 2");
 		Assert.Equal ("Credits", Application.loadedLevelName);
+		Assert.False (Run.Logged ("Exception"));
 		Run.Do ("wait 1.1");
 		Assert.Equal (1, Application.loadedLevel);
 	}
