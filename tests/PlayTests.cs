@@ -70,9 +70,11 @@ public class PlayTests {
 	public void EnergyDrainsInTheWaterRefillsAboveAndEndsTheRunAtZero () {
 		Play.Start ();
 		life energy = Play.Ride.GetComponent<life> ();
-		Run.Do ("wait 3");
+		Run.Do ("wait 1");
+		Assert.Contains ("Box \"energy\" at (30,500,99,20)", Host.drawn);
+		Run.Do ("wait 2");
 		Assert.True (energy.curHealth < 100 && energy.showbar);
-		Assert.Contains (Host.drawn, d => d.StartsWith ("Box \"energy\""));
+		Assert.Contains ("Box \"energy\" at (30,500,89,20)", Host.drawn);
 		Run.Do ("swipe 600 200 600 500", "wait 0.3");
 		Assert.Equal (100, energy.curHealth);
 		Assert.False (energy.showbar);
