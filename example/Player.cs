@@ -48,6 +48,8 @@ public static class Player {
 		List<string> w = Words (line);
 		if (w.Count == 0 || w[0].StartsWith ("#")) return;
 		Host.Print ("> " + line.Trim ());
+		// Nothing can be pressed before a new scene's first frame.
+		if ((w[0] == "click" || w[0] == "mouse") && Host.unstarted) Host.Step ();
 		GameObject target = w.Count > 1 ? GameObject.Find (w[1]) : null;
 		switch (w[0]) {
 		case "load":

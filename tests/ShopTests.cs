@@ -30,9 +30,12 @@ public class ShopTests {
 		Assert.Equal ("CONGRATULATIONS U GET 500 FISHCOINS", Run.Text ("videotext"));
 		Assert.Equal (550, PlayerPrefs.GetInt ("coins"));
 		Assert.Equal (0f, Run.Scale ("videopanel"));
-		Run.Do ("click carselect runlevel", "wait 0.02");
+		Run.Do ("click carselect runlevel");
 		Assert.Equal (1, PlayerPrefs.GetInt ("select_car"));
 		Assert.Equal ("market", Application.loadedLevelName);
+		Assert.Empty (Host.drawn);
+		Run.Do ("click market videomenu");
+		Assert.Equal (1f, Run.Scale ("videopanel"));
 	}
 
 	[Fact]
