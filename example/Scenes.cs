@@ -134,6 +134,12 @@ public static class Scenes {
 		return o;
 	}
 
+	// Blank placeholder art, named after the object, for one that the screen draws.
+	static GameObject WithSprite (GameObject o) {
+		o.AddComponent<SpriteRenderer> ().sprite = Art (o.name);
+		return o;
+	}
+
 	static GameObject Body (GameObject o) {
 		o.AddComponent<Rigidbody2D> ().isKinematic = true;
 		return o;
@@ -223,8 +229,7 @@ public static class Scenes {
 				b.timeConstant = 0.05f;
 			}
 		}
-		GameObject theSun = Obj ("sun", 15, 6);
-		theSun.AddComponent<SpriteRenderer> ();
+		GameObject theSun = WithSprite (Obj ("sun", 15, 6));
 		theSun.AddComponent<LensFlare> ();
 		theSun.AddComponent<sun> ();
 
@@ -237,25 +242,25 @@ public static class Scenes {
 		Mover ("ship_long", 4, 2, 3);
 		Mover ("cruise", 4, 2, 3);
 		foreach (string n in new[] { "missile", "missile_1" }) Body (Mover (n, 1, 0.5f, 0)).AddComponent<rocket> ();
-		Body (Template ("motorboat")).AddComponent<motorboat> ();
-		Template ("motorboat_window").AddComponent<motorboat> ();
-		Template ("motorboat_destroy").AddComponent<motorboat> ();
-		Body (Template ("monkey")).AddComponent<motorboat> ();
+		Body (WithSprite (Template ("motorboat"))).AddComponent<motorboat> ();
+		WithSprite (Template ("motorboat_window")).AddComponent<motorboat> ();
+		WithSprite (Template ("motorboat_destroy")).AddComponent<motorboat> ();
+		Body (WithSprite (Template ("monkey"))).AddComponent<motorboat> ();
 		for (int i = 0; i < 4; i++) {
-			Template ("pirhana_come_" + i).AddComponent<piranalife> ();
+			WithSprite (Template ("pirhana_come_" + i)).AddComponent<piranalife> ();
 			Mover ("pirhana_eat_" + i, 0.7f, 0.7f, 0).AddComponent<piranamove> ().maxvelocity = 5;
 		}
 		foreach (string n in new[] { "tank", "fly", "invisible" }) Mover (n, 1, 1, 0);
-		Body (Template ("rocket")).AddComponent<move> ().gravity = new Vector3 (0, -9.81f, 0);
-		GameObject explodable = Template ("Explodable");
+		Body (WithSprite (Template ("rocket"))).AddComponent<move> ().gravity = new Vector3 (0, -9.81f, 0);
+		GameObject explodable = WithSprite (Template ("Explodable"));
 		explodable.AddComponent<gameover_explode> ();
 		explodable.AddComponent<Explodable> ();
-		Template ("Explosion_06").AddComponent<gameover_explode> ();
+		WithSprite (Template ("Explosion_06")).AddComponent<gameover_explode> ();
 
 		GameObject canvas = Ui ("Canvas");
 		canvas.AddComponent<FirstScreenFunctions> ();
 		foreach (string n in new[] { "MainPanel", "SettingsPanel", "iPanel" }) Ui (n, canvas);
-		Obj ("monkey_island", 3, 3).AddComponent<SpriteRenderer> ();
+		WithSprite (Obj ("monkey_island", 3, 3));
 		Obj ("overlay").AddComponent<onstart> ().startmenu = new[] { Skin ("startmenu") };
 
 		GameObject gpanel = Ui ("GPanel");

@@ -269,7 +269,8 @@ public class PlayTests {
 		Run.Do ("wait 0.04");
 		Assert.True (Run.Logged ("Explodable.Explode Explodable(Clone)"));
 		Assert.Null (GameObject.Find ("Explodable(Clone)"));
-		Assert.NotNull (GameObject.Find ("Explosion_06(Clone)"));
+		Run.Do ("show");
+		Assert.True (Run.Logged ("Sprite Explosion_06(Clone) at") && !Run.Logged ("Sprite ride"));
 		Assert.False (Camera.main.GetComponent<AudioSource> ().isPlaying);
 		Assert.Null (Play.Ride.GetComponent<SpriteRenderer> ().sprite);
 		Assert.False (Play.Ride.GetComponent<PolygonCollider2D> ().enabled);
