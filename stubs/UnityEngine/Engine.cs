@@ -100,7 +100,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public Color backgroundColor;
-		public float orthographicSize = 5;
 		public static Camera main { get { GameObject o = GameObject.Find ("Main Camera"); return o == null ? null : o.GetComponent<Camera> (); } }
 	}
 
