@@ -53,13 +53,15 @@ public class enemyloader : MonoBehaviour
 	/// </summary>
 	void load(string s,float pad,float startx)
 	{
-		// Returns -1 when all 100 slots are taken; in that case nothing is instantiated.
+		// Returns -1 when all 100 slots are taken; in that case nothing is instantiated or set up.
 		ball=findindex(enemy); //find a free game object in the array
 		x= new Vector3(startx,pad,0f); 
 		if(ball!=-1)
 		{
 			enemy[ball]=Instantiate(GameObject.Find(s),x,GameObject.Find(s).transform.rotation) as GameObject;
 		}
+		else
+			return;
 		//different objects have differnet gravity and force, so initialize those
 		if(enemy[ball].name=="motorboat(Clone)")
 		{

@@ -169,6 +169,8 @@ public class PlayTests {
 		Assert.Equal (0, e.findindex (slots));
 		for (int i = 0; i < 100; i++) slots[i] = Play.Watr;
 		Assert.Equal (-1, e.findindex (slots));
+		e.enemy = slots;
+		e.Swap ();
 		e.gundatime = 50;
 		Run.Do ("wait 0.02");
 		Assert.Equal (3.8f, e.gunda, 3);
