@@ -142,9 +142,9 @@ public class touchmove : MonoBehaviour {
             // Input is ignored for the first 0.2 s of play and while flying.
             if (timer>=.2 && bg.gamestart==true && fly==false)
             {
-                // Landing after a jump: normal gravity comes back and speed is capped, so the
-                // splash keeps no extra jump speed.
-                if (transform.position.y <= 1.9 && setjump)
+                // Landing after a jump, once the ride falls back below 1.9: normal gravity comes
+                // back and speed is capped, so the splash keeps no extra jump speed.
+                if (transform.position.y <= 1.9 && setjump && GetComponent<Rigidbody2D>().velocity.y < 0)
                 {
                     splash.Play();
                     setjump = false;

@@ -56,6 +56,10 @@ public class PlayTests {
 		Assert.Equal (1f, body.gravityScale);
 		Assert.False (Play.Ride.GetComponent<touchmove> ().setjump);
 		Assert.True (Play.Ride.GetComponents<AudioSource> ()[1].isPlaying);
+		Run.Do ("wait 1", "swipe 600 500 600 490 25", "wait 0.84");
+		Assert.InRange (Play.Ride.transform.position.y, 0.9f, 1.9f);
+		Run.Do ("swipe 600 200 600 500", "wait 0.3");
+		Assert.True (Play.Ride.transform.position.y > 4);
 	}
 
 	[Fact]
