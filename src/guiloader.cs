@@ -282,8 +282,8 @@ public class guiloader : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// OnGUI can run several times per frame (layout and repaint events), so every counter and
-	/// PlayerPrefs write here happens once per call, not once per frame.
+	/// OnGUI can run several times per frame (layout and repaint events), so the distance counts
+	/// only in the repaint, once a frame; every PlayerPrefs write here happens once per call.
 	/// </summary>
 	void OnGUI(){
 
@@ -315,12 +315,12 @@ public class guiloader : MonoBehaviour {
 			GUI.Label (new Rect(930,70,400,200), PlayerPrefs.GetInt ("key").ToString ());
 		}
 
-		if (bg.gamestart) {
+		if (bg.gamestart && Event.current.type == EventType.Repaint) {
 			timer += Time.deltaTime;
 		} 
 
-		// While flying, the distance grows by 0.1 per OnGUI call on top of the time-based growth.
-		if ( GameObject.Find ("ride").GetComponent<touchmove> ().fly ) {
+		// While flying, the distance grows by 0.1 per frame on top of the time-based growth.
+		if ( GameObject.Find ("ride").GetComponent<touchmove> ().fly && Event.current.type == EventType.Repaint ) {
 			timer += 0.1f;
 		}
 

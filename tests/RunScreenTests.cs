@@ -27,6 +27,12 @@ public class RunScreenTests {
 		Run.Do ("wait 0.5");
 		Assert.True (Drawn ("at (10,10,400,200) skin day"));
 		Assert.True (Drawn ("Label \"1\" at (610,10") && Drawn ("Label \"3\" at (1020,10"));
+		guiloader gui = Play.Watr.GetComponent<guiloader> ();
+		float distance = gui.timer;
+		Play.Ride.GetComponent<touchmove> ().fly = true;
+		Run.Do ("wait 0.02");
+		Assert.Equal (distance + 0.12f, gui.timer, 3);
+		Play.Ride.GetComponent<touchmove> ().fly = false;
 		Camera.main.GetComponent<CameraBG> ().timeConstant = 1;
 		Run.Do ("wait 1");
 		Assert.True (Drawn ("at (10,10,400,200) skin night"));

@@ -13,6 +13,15 @@ namespace UnityEngine
 		public static GUIContent none = new GUIContent ();
 	}
 
+	public enum EventType { Layout, Repaint }
+
+	// The event OnGUI is called for: the host's first pass lays out, its second repaints.
+	public class Event
+	{
+		public EventType type;
+		public static Event current { get { return new Event { type = Host.guiPass == 0 ? EventType.Layout : EventType.Repaint }; } }
+	}
+
 	public static class GUI
 	{
 		public static GUISkin skin;
