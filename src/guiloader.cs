@@ -118,31 +118,37 @@ public class guiloader : MonoBehaviour {
 
 		#region share message code
 		byte[] dataToSave = screenTexture.EncodeToPNG();  // save the file
+		// The PNG holds the pixels now, so the full-screen texture is released.
+		Destroy(screenTexture);
 		// The file name is stamped to the second, so two shares within one second write the same
 		// file.
 		string destination = System.IO.Path.Combine(Application.persistentDataPath, System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
-		File.WriteAllBytes(destination, dataToSave);
+		try {
+			File.WriteAllBytes(destination, dataToSave);
 
-		// The Android intent calls only exist on a device. In the editor the PNG is still written
-		// but nothing is shared.
-		if(!Application.isEditor)
-		{
-			AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
-			AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
-			intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
+			// The Android intent calls only exist on a device. In the editor the PNG is still written
+			// but nothing is shared.
+			if(!Application.isEditor)
+			{
+				AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
+				AndroidJavaObject intentObject = new AndroidJavaObject("android.content.Intent");
+				intentObject.Call<AndroidJavaObject>("setAction", intentClass.GetStatic<string>("ACTION_SEND"));
 
-			AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
-			AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse", "file://" + destination);
-			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
-			intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+				AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
+				AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("parse", "file://" + destination);
+				intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
+				intentObject.Call<AndroidJavaObject>("setType", "image/png");
 
-			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-			AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
-			currentActivity.Call("startActivity", intentObject);
-		}
+				AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+				AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
+				currentActivity.Call("startActivity", intentObject);
+			}
 #endregion
-		// Cleared after the intent is launched, which lets upload start a new capture.
-		isProcessing = false;
+		} finally {
+			// Cleared after the intent is launched, or when the write or the intent fails, which lets
+			// upload start a new capture.
+			isProcessing = false;
+		}
 	}
 
 	/// <summary>
@@ -429,8 +435,8 @@ public class guiloader : MonoBehaviour {
 				GameObject.Find ("GPanel").GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 
 
-				// The video button and its labels only appear when an ad is ready.
-				if(Advertisement.IsReady ()) {
+				// The video button and its labels only appear when the coins video is ready.
+				if(Advertisement.IsReady ("coins")) {
 					GameObject.Find ("videobutton").GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 					GameObject.Find ("t500").GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);
 					GameObject.Find ("fish_gameover").GetComponent<RectTransform>().localScale = new Vector3(1, 1, 1);

@@ -211,7 +211,7 @@ public class RunScreenTests {
 		Run.Do ("wait 0.02");
 		string line = Host.log.Single (l => l.StartsWith ("Android startActivity"));
 		Assert.StartsWith ("Android startActivity: action android.content.Intent.ACTION_SEND, extra android.content.Intent.EXTRA_STREAM = file://", line);
-		Assert.EndsWith (".png, type image/jpeg", line);
+		Assert.EndsWith (".png, type image/png", line);
 		string file = line.Substring (line.IndexOf ("file://") + 7, line.IndexOf (".png") + 4 - line.IndexOf ("file://") - 7);
 		Assert.StartsWith (Application.persistentDataPath, file);
 		Assert.Equal (new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes (file).Take (4));
