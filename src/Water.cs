@@ -325,7 +325,7 @@ public class Water : MonoBehaviour
     void FixedUpdate()
     {
         // Change the velocity based on the distance from the baseheight
-        for (int i = 1; i < xpositions.Length - 2; i++)
+        for (int i = 1; i < xpositions.Length - 1; i++)
         {
             // Spring pull toward baseheight plus damping. For example, 0.5 above the base with no
             // velocity gives force 0.02 * 0.5 = 0.01.

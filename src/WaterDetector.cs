@@ -18,9 +18,10 @@ public class WaterDetector : MonoBehaviour {
 	
 	void OnTriggerStay2D(Collider2D Hit)
 	{
+		// Only the rider splishes, so only its stay counts: at most one splish per 0.5 s.
+		if(!Hit.GetComponent<Rigidbody2D>().name.Equals("ride"))
+			return;
 		time+=Time.deltaTime;
-		// One timer is shared by everything staying in this trigger, so at most one splish happens
-		// per 0.5 s.
 		if(time>0.5)
 		{
 			if(Hit.GetComponent<Rigidbody2D>().name.Equals("ride"))

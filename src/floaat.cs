@@ -21,7 +21,7 @@ public class floaat : MonoBehaviour {
 
 			if (forceFactor > 0f)
 			{
-				Vector3 uplift = -Physics.gravity * (forceFactor - GetComponent<Rigidbody2D>().velocity.y * bounceDamp);
+				Vector3 uplift = -Physics2D.gravity * (forceFactor - GetComponent<Rigidbody2D>().velocity.y * bounceDamp);
 				
 				GetComponent<Rigidbody2D>().AddForceAtPosition(uplift, actionPoint);
 			}

@@ -8,11 +8,6 @@ namespace UnityEngine
 
 	public enum RigidbodyInterpolation2D { None, Interpolate, Extrapolate }
 
-	public static class Physics
-	{
-		public static Vector3 gravity = new Vector3 (0, -9.81f, 0);
-	}
-
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
@@ -38,7 +33,7 @@ namespace UnityEngine
 
 		internal void Step (float dt)
 		{
-			if (!kinematic) velocity += (new Vector2 (0, Physics.gravity.y * gravityScale) + force / mass) * dt;
+			if (!kinematic) velocity += (new Vector2 (0, Physics2D.gravity.y * gravityScale) + force / mass) * dt;
 			force = Vector2.zero;
 			transform.position += (Vector3)(velocity * dt);
 		}
@@ -65,8 +60,9 @@ namespace UnityEngine
 
 	public class PolygonCollider2D : Collider2D { }
 
-	internal static class Physics2D
+	public static class Physics2D
 	{
+		public static Vector2 gravity = new Vector2 (0, -9.81f);
 		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)> ();
 
 		static bool Overlap (Rect a, Rect b) { return a.x < b.x + b.width && b.x < a.x + a.width && a.y < b.y + b.height && b.y < a.y + a.height; }
