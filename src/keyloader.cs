@@ -127,7 +127,7 @@ public class keyloader: MonoBehaviour {
 
 
 			// Uses the ceiling so the display counts 5 to 1 rather than 4 to 0.
-			GameObject.Find ("texttimer").GetComponent<Text> ().text = ((int)Mathf.CeilToInt (timer)).ToString();
+			GameObject.Find ("texttimer").GetComponent<Text> ().text = Mathf.CeilToInt (timer).ToString();
 
 			GameObject.Find ("multiplier").GetComponent<Text> ().text = "x " + keyvalue[played].ToString();
 
