@@ -11,7 +11,6 @@ public class sun : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         CameraBG cameraBG = GameObject.Find("Main Camera").GetComponent<CameraBG>();
-        float angle = cameraBG.GetCos();
 
 		time += Time.deltaTime;
 
