@@ -223,8 +223,8 @@ public class carselect : MonoBehaviour {
 	}
 
 	public void unlocklevel(){
-		int demo;
-		string strinng = string.Empty;
+		int shortfall;
+		string shortfalltext = string.Empty;
 		if (locklevel [imagenumber ] == 0) {
 		
 			GameObject.Find ("Panel").GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
@@ -232,18 +232,17 @@ public class carselect : MonoBehaviour {
 			showimage = false;
 			// Shortfall shown to the player. A price of 1000 with 250 coins shows 750.
 			if (pricelevel [imagenumber - 1] > PlayerPrefs.GetInt ("coins")) {
-				demo = pricelevel [imagenumber - 1] - PlayerPrefs.GetInt ("coins");
+				shortfall = pricelevel [imagenumber - 1] - PlayerPrefs.GetInt ("coins");
 
 				GameObject.Find ("unlock").GetComponent<RectTransform> ().localScale = new Vector3 (0, 0, 0);
 				GameObject.Find ("getcoins").GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
-				strinng="\nYOU NEED EXTRA " + demo.ToString()+"\nFISHCOINS";
+				shortfalltext="\nYOU NEED EXTRA " + shortfall.ToString()+"\nFISHCOINS";
 			} else {
 				GameObject.Find ("getcoins").GetComponent<RectTransform> ().localScale = new Vector3 (0, 0, 0);
 				GameObject.Find ("unlock").GetComponent<RectTransform> ().localScale = new Vector3 (1, 1, 1);
 			}
 			// The extra shortfall text is empty when the player can afford the vehicle.
-			string demo3 ="UNLOCK  "+levelname[imagenumber -1]+"\nYOU NEED  " + pricelevel [imagenumber - 1].ToString()+"\nFISHCOINS"+strinng;
-			GameObject.Find ("Textpanel").GetComponent<Text> ().text = demo3;
+			GameObject.Find ("Textpanel").GetComponent<Text> ().text ="UNLOCK  "+levelname[imagenumber -1]+"\nYOU NEED  " + pricelevel [imagenumber - 1].ToString()+"\nFISHCOINS"+shortfalltext;
 
 		} else {
 
