@@ -50,13 +50,13 @@ public class Water : MonoBehaviour
 			if(rand%2==0)
 			{
 				// The iceberg or the island marks the far end of the section.
-				Vector3 as1 = new Vector3(45,1.55f,GameObject.Find("IceBerg 1").transform.position.z);
-				GameObject.Find("IceBerg 1").transform.position=as1;
+				Vector3 pos = new Vector3(45,1.55f,GameObject.Find("IceBerg 1").transform.position.z);
+				GameObject.Find("IceBerg 1").transform.position=pos;
 			}
 			else
 			{
-				Vector3 b = new Vector3(45,2.18f,GameObject.Find("island 2").transform.position.z);
-				GameObject.Find("island 2").transform.position=b;
+				Vector3 pos = new Vector3(45,2.18f,GameObject.Find("island 2").transform.position.z);
+				GameObject.Find("island 2").transform.position=pos;
 			}
 			
 		}
@@ -71,13 +71,13 @@ public class Water : MonoBehaviour
 			
 			if(rand%2==0)
 			{
-				Vector3 as1 = new Vector3(15,1.55f,GameObject.Find("IceBerg").transform.position.z);
-				GameObject.Find("IceBerg").transform.position=as1;
+				Vector3 pos = new Vector3(15,1.55f,GameObject.Find("IceBerg").transform.position.z);
+				GameObject.Find("IceBerg").transform.position=pos;
 			}
 			else
 			{
-				Vector3 as1 = new Vector3(15,2.18f,GameObject.Find("island 1").transform.position.z);
-				GameObject.Find("island 1").transform.position=as1;
+				Vector3 pos = new Vector3(15,2.18f,GameObject.Find("island 1").transform.position.z);
+				GameObject.Find("island 1").transform.position=pos;
 			}
 		}
     }
@@ -101,13 +101,13 @@ public class Water : MonoBehaviour
 			
 					if(rand%2==0)
 					{
-						Vector3 as1 = new Vector3(SharedVariables.end2+random,1.55f,GameObject.Find("IceBerg").transform.position.z);
-						GameObject.Find("IceBerg").transform.position=as1;
+						Vector3 pos = new Vector3(SharedVariables.end2+random,1.55f,GameObject.Find("IceBerg").transform.position.z);
+						GameObject.Find("IceBerg").transform.position=pos;
 					}
 					else
 					{
-						Vector3 x = new Vector3(SharedVariables.end2+random,2.18f,GameObject.Find("island 1").transform.position.z);
-						GameObject.Find("island 1").transform.position=x;
+						Vector3 pos = new Vector3(SharedVariables.end2+random,2.18f,GameObject.Find("island 1").transform.position.z);
+						GameObject.Find("island 1").transform.position=pos;
 					}
 			
 					SharedVariables.end1=SharedVariables.end2+random;
@@ -125,13 +125,13 @@ public class Water : MonoBehaviour
 			
 					if(rand%2==0)
 					{
-						Vector3 as1 = new Vector3(SharedVariables.end1+random,1.55f,GameObject.Find("IceBerg 1").transform.position.z);
-						GameObject.Find("IceBerg 1").transform.position=as1;
+						Vector3 pos = new Vector3(SharedVariables.end1+random,1.55f,GameObject.Find("IceBerg 1").transform.position.z);
+						GameObject.Find("IceBerg 1").transform.position=pos;
 					}
 					else
 					{
-						Vector3 as1 = new Vector3(SharedVariables.end1+random,2.18f,GameObject.Find("island 2").transform.position.z);
-						GameObject.Find("island 2").transform.position=as1;
+						Vector3 pos = new Vector3(SharedVariables.end1+random,2.18f,GameObject.Find("island 2").transform.position.z);
+						GameObject.Find("island 2").transform.position=pos;
 					}
 			
 					SharedVariables.end2=SharedVariables.end1+random;
