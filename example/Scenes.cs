@@ -112,7 +112,7 @@ public static class Scenes {
 
 	static int templates;
 
-	// A template that a spawner clones by name waits far from where any job reaches it.
+	// A template that a spawner clones by name waits far off, where play never reaches it.
 	static GameObject Template (string name) {
 		templates++;
 		return Obj (name, -1000 - 20 * templates, -100);
