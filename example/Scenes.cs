@@ -251,7 +251,7 @@ public static class Scenes {
 			Mover ("pirhana_eat_" + i, 0.7f, 0.7f, 0).AddComponent<piranamove> ().maxvelocity = 5;
 		}
 		foreach (string n in new[] { "tank", "fly", "invisible" }) Mover (n, 1, 1, 0);
-		Body (WithSprite (Template ("rocket"))).AddComponent<move> ().gravity = new Vector3 (0, -9.81f, 0);
+		Body (WithSprite (Template ("rocket"))).AddComponent<move> ().gravity = Physics2D.gravity;
 		GameObject explodable = WithSprite (Template ("Explodable"));
 		explodable.AddComponent<gameover_explode> ();
 		explodable.AddComponent<Explodable> ();
